@@ -1,0 +1,28 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+namespace SurvivalGame.Entities.Particles
+{
+    public class PhysicsParticle : Particle
+    {
+        public PhysicsParticle(Vector2 pos, int sprite, int life, int angleStart, int angleEnd)
+            : base(pos, Vector2.Zero, sprite, life += r.Next(20))
+        {
+            int deg = r.Next(angleStart, angleEnd);
+            // r.Next(30)/10 is integer division, so the speed is exactly 0, 1 or 2.
+            vel = Entity.AngleToVector(MathHelper.ToRadians(deg)) * (r.Next(30) / 10);
+        }
+        public override void Update(float ms)
+        {
+            // Horizontal drag and a downward pull run each update before the base movement.
+            vel.X *= 0.98f;
+            vel.Y += 0.1f;
+            base.Update(ms);
+        }
+    }
+}

@@ -1,0 +1,167 @@
+namespace ForsakenIsleAlpha.PlayerHelpers;
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using SurvivalGame;
+using SurvivalGame.Entities;
+using SurvivalGame.Entities.Particles;
+using SurvivalGame.Items;
+using SurvivalGame.Sounds;
+using SurvivalGame.TileEngine;
+
+public class FishingHandler
+{
+
+	private FishLootTable shallow;
+	private PlayerEntity player;
+	public bool isFishing;
+	private bool fishHooked;
+	private static Random r = new Random();
+	private int[] LegitFishTiles;
+	private int bobberX;
+	private int bobberY;
+	private int inLiquid;
+	private int liquidSize;
+
+	private float rollTime;
+	private float timer;
+	private float minTimer;
+	private int liquidMax;
+	private int liquidMin;
+	private int maxLiquidBonus;
+	public FishingHandler(PlayerEntity player)
+	{
+		// Chances add up to 60, so snapper and soldierfish each come up 15 times in 60.
+		FishLootTable fishLootTable = new FishLootTable(Tile.WATER);
+		FishLootTable fishLootTable2 = fishLootTable.AddFish(Resource.snapper, 15);
+		FishLootTable fishLootTable3 = fishLootTable2.AddFish(Resource.soldierfish, 15);
+		FishLootTable fishLootTable4 = fishLootTable3.AddFish(Resource.surgeonfish, 5);
+		FishLootTable fishLootTable5 = fishLootTable4.AddFish(Resource.butterflyfish, 5);
+		FishLootTable fishLootTable6 = fishLootTable5.AddFish(Resource.angelfish, 5);
+		FishLootTable fishLootTable7 = fishLootTable6.AddFish(Resource.yellowtang, 5);
+		shallow = fishLootTable7.AddFish(Resource.doctorfish, 10);
+		isFishing = false;
+		fishHooked = false;
+		LegitFishTiles = new int[2] { Tile.WATER, Tile.OCEAN };
+		rollTime = 1.5f;
+		liquidMax = 80;
+		liquidMin = 20;
+		maxLiquidBonus = 15;
+		this.player = player;
+	}
+	public void StartFish(int x, int y, int liquid, int liquidSize)
+	{
+		Sound.swing.Play();
+		Sound.footstepwater.Play();
+		bobberX = x;
+		bobberY = y;
+		inLiquid = liquid;
+		this.liquidSize = liquidSize;
+		isFishing = true;
+		fishHooked = false;
+		timer = 0f;
+		minTimer = 0f;
+		for (int i = 0; i < 10; i++)
+		{
+			player.l.Add(new PhysicsParticle(Tile.GetTileCenter(bobberX, bobberY), 33, 10, 90, 270));
+		}
+	}
+	public bool CanFishIn(int tile)
+	{
+		int[] legitFishTiles = LegitFishTiles;
+		foreach (int num in legitFishTiles)
+		{
+			if (num == tile)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+	public void EndFish()
+	{
+		if (isFishing)
+		{
+			Sound.footstepwater.Play();
+			if (fishHooked)
+			{
+				// A fish is only given if a roll hooked it before the line was ended.
+				Resource fish = shallow.GetRandomLoot();
+				player.TryTakeItem(Item.GetItem(fish, 1));
+			}
+			isFishing = false;
+			fishHooked = false;
+			liquidSize = 0;
+			for (int i = 0; i < 10; i++)
+			{
+				player.l.Add(new PhysicsParticle(Tile.GetTileCenter(bobberX, bobberY), 33, 10, 90, 270));
+			}
+		}
+	}
+	public void Toggle(int x, int y, int liquid, int liquidSize)
+	{
+		if (!isFishing)
+		{
+			StartFish(x, y, liquid, liquidSize);
+		}
+		else
+		{
+			EndFish();
+		}
+	}
+	public void Update(float ms)
+	{
+		if (isFishing)
+		{
+			minTimer += ms;
+			timer += ms;
+			// Both timers must pass: no catch roll for the first 3 seconds, then one roll every
+			// rollTime (1.5) seconds.
+			if (timer > rollTime && minTimer > 3f)
+			{
+				TryCatch();
+			}
+		}
+		// Any left click ends fishing, and EndFish does nothing when not fishing.
+		if (Input.LMBclicked())
+		{
+			EndFish();
+		}
+	}
+	private void TryCatch()
+	{
+		// Resetting only timer keeps minTimer past 3, so later rolls come every 1.5 seconds.
+		timer = 0f;
+		int num = r.Next(100);
+		// r.Next(100) gives 0 to 99, so a skill of 30 hooks on 30 of 100 rolls and a skill of 100
+		// or more always hooks.
+		if (GetFishingSkill() > num)
+		{
+			fishHooked = true;
+		}
+	}
+	/// <summary>
+	/// Bigger bodies of liquid add up to 15: size 50 gives (50-20)/60*15 = 7.5, truncated to 7;
+	/// size 20 or less adds 0, 80 or more adds 15.
+	/// </summary>
+	public int GetFishingSkill()
+	{
+		int num = liquidSize - liquidMin;
+		int val = MathHelper.Clamp(num, 0, liquidMax - liquidMin);
+		int num2 = (int)((float)val / (float)(liquidMax - liquidMin) * (float)maxLiquidBonus);
+		return num2 + player.GetFishingSkill();
+	}
+	public void Draw(SpriteBatch b)
+	{
+		if (fishHooked)
+		{
+			b.Draw(Art.i.sprite16[36], player.PosToCam(player.pos + new Vector2(0f, -50f)), null, Color.White, 0f, new Vector2(8f, 8f), Settings.scale, SpriteEffects.None, player.depth);
+		}
+		if (isFishing)
+		{
+			// Depth grows with the bobber's screen height, so lower bobbers draw over higher ones.
+			float layerDepth = player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)).Y / (float)Settings.ScreenHeight / 2f + 0.14f;
+			b.Draw(Art.i.sprite16[35], player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)), null, Color.White, 0f, new Vector2(8f, 8f), Settings.scale, SpriteEffects.None, layerDepth);
+		}
+	}
+}
