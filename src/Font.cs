@@ -15,6 +15,10 @@ namespace SurvivalGame
         /// Horizontal advance per character for each font, before scaling.
         /// </summary>
         private static int[] SPACING = new int[] { 7, 7, 6, 5, 5, 5 };
+        public static void Write(SpriteBatch b, Vector2 p, string msg, int font)
+        {
+            Write(b, p, msg, font, 1f);
+        }
         public static void Write(SpriteBatch b, Vector2 p, string msg, int font, float d)
         {
             Write(b, p, msg, font, d, 1f, Color.White);

@@ -13,7 +13,7 @@ namespace SurvivalGame.GUI
 
         public int index;
 
-        public ItemHoverButton(int index, int x, int y, int norm, int high, Item i) : base(x, y, norm, high)
+        public ItemHoverButton(int index, int x, int y, int norm, int high, Item i = null) : base(x, y, norm, high)
         {
             this.i = i;
             this.index = index;

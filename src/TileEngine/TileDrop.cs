@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SurvivalGame.Items;
+using static SurvivalGame.TileEngine.Tile;
 
 namespace SurvivalGame.TileEngine
 {

@@ -1,4 +1,3 @@
-using SurvivalGame.graphics;
 using SurvivalGame.GUI;
 using SurvivalGame.SaveLoad;
 using SurvivalGame.TileEngine;

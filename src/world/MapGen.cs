@@ -6,11 +6,8 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using SurvivalGame.StateManagement;
-using SurvivalGame.GameSpace;
 using SurvivalGame.TileEngine;
 
-using Magic;
 
 namespace SurvivalGame.world
 {

@@ -3,7 +3,6 @@ using System;
 using Microsoft.Xna.Framework;
 
 using SurvivalGame.TileEngine;
-using SurvivalGame.GameSpace;
 using SurvivalGame.Entities;
 
 namespace SurvivalGame.world

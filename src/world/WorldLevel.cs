@@ -1,7 +1,5 @@
 using System;
 using SurvivalGame.GUI;
-using SurvivalGame.graphics;
-using SurvivalGame.crafting;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
@@ -9,7 +7,6 @@ using SurvivalGame.Entities;
 using SurvivalGame.SaveLoad;
 using System.Xml.Serialization;
 using SurvivalGame.TileEngine;
-using SurvivalGame.tile;
 
 namespace SurvivalGame.world
 {

@@ -14,7 +14,7 @@ namespace SurvivalGame.Items.Resources
         public int toPlace;
         public int[] canPlace;
 
-        public PlaceableResource(string name, int sprite, int toPlace, int[] canPlace) : base(name, sprite)
+        public PlaceableResource(string name, int sprite, int toPlace, params int[] canPlace) : base(name, sprite)
         {
             this.toPlace = toPlace;
             this.canPlace = canPlace;

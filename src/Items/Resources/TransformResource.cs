@@ -14,7 +14,7 @@ namespace SurvivalGame.Items.Resources
         private Resource transform;
         private int[] useOn;
 
-        public TransformResource(string name, int sprite, Resource transform, int[] useOn) : base(name, sprite)
+        public TransformResource(string name, int sprite, Resource transform, params int[] useOn) : base(name, sprite)
         {
             this.transform = transform;
             this.useOn = useOn;
