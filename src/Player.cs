@@ -101,7 +101,6 @@ public class Player
 	}
 	public void Save(SaveLoad.SaveData saveData)
 	{
-		// LevelLastOn is written as levelOn, but Load does not read it back.
 		PlayerSaveData playerData = new PlayerSaveData
 		{
 			pos = playerEntity.pos,
@@ -129,6 +128,7 @@ public class Player
 		playerEntity.items.Load(data.playerInv);
 		playerEntity.hotbar.items.Load(data.playerHotbarInv);
 		playerEntity.pos = data.playerData.pos;
+		LevelLastOn = data.playerData.levelOn;
 		playerEntity.gear.gear.Load(data.playerGear);
 		// Moves the camera straight to the restored position so the first frame does not start at
 		// the origin.

@@ -162,10 +162,9 @@ namespace SurvivalGame.Entities
         {
             if ((DistanceToPlayer() < DISTANCETODOROAM))
             {
-                // About one frame in 100 picks a new random direction; Y is never negative, so
-                // roaming only drifts down or stays level.
+                // About one frame in 100 picks a new random direction.
                 if (r.Next(100) == 0)
-                    acc = new Vector2(r.Next(3) - 1, r.Next(2)) * (GetSpeed()) * 0.6F;
+                    acc = new Vector2(r.Next(3) - 1, r.Next(3) - 1) * (GetSpeed()) * 0.6F;
 
                 if (r.Next(150) == 0)
                     acc = Vector2.Zero;
@@ -298,9 +297,11 @@ namespace SurvivalGame.Entities
             base.Draw(b);
         }
 
+        // Runs the static initialisers, which register every kind, before Load first reads the table.
+        static Creature() { }
+
         public static Creature Load(EntitySaveData data)
         {
-            // data.type must be a registered sprite index or the default struct is used.
             Creature c = new Creature(data.pos, CreatureInfo.creatureTypes[data.type]);
             c.life = data.life;
 

@@ -43,6 +43,7 @@ namespace SurvivalGame.Entities
         public override void Update(float ms)
         {
             lifeTime += ms;
+            if (lifeTime >= maxLife) Remove();
             acc *= 0.95F;
 
             base.Update(ms);

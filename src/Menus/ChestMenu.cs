@@ -29,9 +29,6 @@ namespace SurvivalGame.Menus
 
         public override void Update(float ms)
         {
-            // The inventory key closes the menu before this frame's slot updates run.
-            if (Input.inventory.clicked)
-                o.l.CloseMenus();
             mainInv.Update(ms);
             chestInv.Update(ms);
             base.Update(ms);

@@ -106,9 +106,6 @@ namespace SurvivalGame.world
                 }
                 else
                 {
-                    // The entity is inserted again here, after the full list was already inserted
-                    // above.
-                    quadTree.Insert(e);
                     e.Update(ms);
                     // Collisions are checked after this entity moves but against neighbours that
                     // may not have moved yet this frame.

@@ -88,18 +88,17 @@ namespace SurvivalGame.world
                 for (int y = 0; y < h; y++)
                 {
                     int v = (int)n2[x, y];
-                    // Bands run in order: below 140 ocean, 140-154 water, 155-179 sand, 180-239
-                    // grass, 240 and up mountain; the DIRT branch tests v < 226 after v < 240 has
-                    // already failed, so it is never taken.
+                    // Bands run in order: below 140 ocean, 140-154 water, 155-179 sand, 180-225
+                    // grass, 226-239 dirt, 240 and up mountain.
                     if (v < 140)
                         tiles[x, y] = Tile.OCEAN;
                     else if (v < 155)
                         tiles[x, y] = Tile.WATER;
                     else if (v < 180)
                         tiles[x, y] = Tile.SAND;
-                    else if (v < 240)
-                        tiles[x, y] = Tile.GRASS;
                     else if (v < 226)
+                        tiles[x, y] = Tile.GRASS;
+                    else if (v < 240)
                         tiles[x, y] = Tile.DIRT; //dirt for mountain
                     else
                         tiles[x, y] = Tile.MOUNTAIN;

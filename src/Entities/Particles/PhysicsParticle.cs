@@ -13,8 +13,7 @@ namespace SurvivalGame.Entities.Particles
             : base(pos, Vector2.Zero, sprite, life += r.Next(20))
         {
             int deg = r.Next(angleStart, angleEnd);
-            // r.Next(30)/10 is integer division, so the speed is exactly 0, 1 or 2.
-            vel = Entity.AngleToVector(MathHelper.ToRadians(deg)) * (r.Next(30) / 10);
+            vel = Entity.AngleToVector(MathHelper.ToRadians(deg)) * (r.Next(30) / 10f);
         }
         public override void Update(float ms)
         {
