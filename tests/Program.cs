@@ -1,0 +1,7 @@
+namespace SurvivalGame.Tests
+{
+    public static class Program
+    {
+        public static void Main(string[] args) { }
+    }
+}
