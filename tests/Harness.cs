@@ -24,7 +24,7 @@ namespace SurvivalGame.Tests
         public const float Dt = 1 / 60f;
         public static Game1 Game;
         public static ScreenManager Screens;
-        public static readonly string SaveDir = Path.Combine(Path.GetTempPath(), "survival-tests-" + Environment.ProcessId);
+        public static readonly string SaveDir = Environment.GetEnvironmentVariable("TEST_SAVE_DIR") ?? Path.Combine(Path.GetTempPath(), "survival-tests-" + Environment.ProcessId);
         public static string SaveFile => Path.Combine(SaveDir, "ForsakenIsle", "ForsakenIsleSave.dat");
 
         public static void Start()
