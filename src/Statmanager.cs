@@ -47,12 +47,9 @@ namespace SurvivalGame
             heat = hunger = thirst = max;
         }
 
-        /// <summary>
-        /// Only hungerTimer is advanced here, so the thirst and regen branches fire only if their
-        /// timers are raised elsewhere.
-        /// </summary>
         public void Update(float ms)
         {
+            thirstTimer += ms;
             hungerTimer += ms;
             // Each timer resets to 0 rather than subtracting the interval, so any overshoot within
             // a frame is dropped.
@@ -69,6 +66,7 @@ namespace SurvivalGame
             //health regen
             if (p.playerEntity.life < p.playerEntity.GetMaxLife())
             {
+                healthRegenTimer += ms;
                 if (healthRegenTimer >= healthRegenRate)
                 {
                     p.playerEntity.Heal(1);
@@ -83,10 +81,10 @@ namespace SurvivalGame
 
         private void CheckHeat(float ms)
         {
-            // Temperature is the inverse of the tile light: full light (1) gives 0 and counts as
-            // warm, anything darker drains heat.
+            // GetTileLight gives darkness, so temp is the tile's light: full darkness gives 0 and
+            // drains heat, any light counts as warm.
             float temp = 1 - p.playerEntity.GetTileLight();
-            // Warm tiles lose one point per heatDecay; dark tiles gain it back at twice that rate
+            // Dark tiles lose one point per heatDecay; lit tiles gain it back at twice that rate
             // (heatDecay/2, 0.3 with the defaults). Both branches share heatTimer, so moving
             // between them carries leftover time across.
             if (temp <= 0)

@@ -83,6 +83,11 @@ namespace SurvivalGame.Tests
             for (int f = 0; f < 60; f++) G.Frame(keys: Keys.D);
             Assert.Equal(p.TileX() + 1, g.On().tilemap.tileX(p.pos.X + 48));
             Assert.True(p.pos.X < Tile.GetTileCenter(p.TileX() + 1, y).X - 24);
+
+            Animation a = new Animation(Animation.PLAYERRUN, true);
+            for (int f = 0; f < 3; f++) a.Update(1);
+            a.ChangeAnimation(Animation.PLAYERFISH, true);
+            Assert.Equal(10, a.GetIndex());
         }
 
         [Fact]
@@ -247,8 +252,11 @@ namespace SurvivalGame.Tests
         {
             var (g, p, x, y) = Arena();
             Statmanager s = g.Player().stats;
+            p.life -= 2;
             for (int f = 0; f < 10; f++) s.Update(1);
             Assert.Equal(99, s.hunger);
+            Assert.Equal(99, s.thirst);
+            Assert.Equal(p.GetMaxLife(), p.life);
             Assert.Equal(100, s.heat);
             g.cycle.SetTimeNight();
             G.Frame();

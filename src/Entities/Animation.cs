@@ -77,6 +77,7 @@ namespace SurvivalGame.Entities
             this.repeat = repeat;
             this.anim = anim;
             Init();
+            Reset();
         }
 
         public void Update(float ms)

@@ -213,6 +213,7 @@ namespace SurvivalGame.Entities
             {
                 aiState = state.attack;
                 acc = Vector2.Zero;
+                chaseTimer = 0;
                 return;
             }
 

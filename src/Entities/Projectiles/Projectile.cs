@@ -66,8 +66,8 @@ namespace SurvivalGame.Entities.Projectiles
         }
         public override void Update(float ms)
         {
-            // Life counts updates, like a particle.
-            if ((life--) < 0) Remove();
+            // Life counts updates: a life of 5 is removed on the 6th update.
+            if ((--life) < 0) Remove();
             base.Update(ms);
         }
         public override void Touch(Entity e)
