@@ -29,7 +29,7 @@ namespace SurvivalGame
             MoveBy((targetP - p) * ms * tweenSpeed);
             // The shake jitter is added after the tween, so the next tween pulls the camera back
             // toward the target.
-            if (shakeTime >= 0f)
+            if (shakeTime > 0f)
             {
                 DoShake(ms);
                 shakeTime -= ms;

@@ -46,7 +46,7 @@ namespace SurvivalGame
 
             // Backdrop width assumes about 16 pixels per character, so 10 characters give 160
             // pixels; depth just under 1 puts it behind the text.
-            b.Draw(Art.i.sqaure, new Rectangle(POSY, LINE_SPACING, GetLongestString() * 16, lines.Count * LINE_SPACING + POSY), null, Color.Black * 0.5f, 0.0F, Vector2.Zero, SpriteEffects.None, 0.9999999f);
+            b.Draw(Art.i.sqaure, new Rectangle(POSX, POSY, GetLongestString() * 16, lines.Count * LINE_SPACING + POSY), null, Color.Black * 0.5f, 0.0F, Vector2.Zero, SpriteEffects.None, 0.9999999f);
         }
 
         public void Clear()

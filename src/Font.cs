@@ -33,9 +33,9 @@ namespace SurvivalGame
             msg = msg.ToUpper();
             for (int i = 0; i < msg.Length; i ++)
             {
-                // Characters missing from the set give -1 and draw the glyph just before this
-                // font's first slot.
+                // Characters missing from the set are left blank, like a space.
                 int c = chars.IndexOf(msg[i]);
+                if (c < 0) continue;
                 // Each font takes 60 sheet slots, so font 1 begins at index 60.
                 b.Draw(Art.i.fonts[c + font*60], p + new Vector2(SPACING[font] * Settings.scale * i, 0), null, col * alpha, 0, Vector2.Zero, Settings.scale, SpriteEffects.None, d);
             }

@@ -381,6 +381,8 @@ namespace SurvivalGame.Tests
         {
             IslandGame g = G.NewGame();
             g.P().items.AddItem(Item.GetItem(Resource.log, 7), 5);
+            g.P().items.AddItem(Item.GetItem(Resource.water, 1), 6);
+            g.P().items.AddItem(Item.GetItem(Resource.gravel, 1), 7);
             Vector2 pos = g.P().pos;
             G.Press(Keys.Escape);
             G.Click(640, 450);
@@ -392,6 +394,8 @@ namespace SurvivalGame.Tests
             Assert.NotSame(g, loaded);
             Assert.Equal(pos, loaded.P().pos);
             Assert.Equal(7, loaded.P().items.GetItem(5).GetValue());
+            Assert.Same(Resource.water, loaded.P().items.GetItem(6).GetRes());
+            Assert.Same(Resource.gravel, loaded.P().items.GetItem(7).GetRes());
             G.Draw();
         }
 
@@ -414,6 +418,10 @@ namespace SurvivalGame.Tests
             var lines = (System.Collections.Generic.List<string>)G.Private(DebugMode.i, "lines");
             Assert.Equal(Settings._VERSION, lines[0]);
             Assert.Contains(lines, l => l.StartsWith("FPS :"));
+            var b = new Microsoft.Xna.Framework.Graphics.SpriteBatch(G.Game.GraphicsDevice);
+            b.Begin();
+            Font.Write(b, Vector2.Zero, "x, y", 0);
+            b.End();
         }
     }
 }

@@ -155,7 +155,7 @@ namespace SurvivalGame.GUI
                 {
                     // Taking from a slot while holding the same resource merges the slot into the
                     // held stack and empties the slot.
-                    if (CursorHandler.held is ResourceItem & j.GetRes() == i.GetRes())//same res add to mouse
+                    if (CursorHandler.held is ResourceItem && i != null && j.GetRes() == i.GetRes())//same res add to mouse
                     {
                         ResourceItem ir = (ResourceItem)CursorHandler.held;
                         ir.AddAmount(i.GetValue());

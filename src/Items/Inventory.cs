@@ -247,8 +247,8 @@ namespace SurvivalGame.Items
                  Item item = items[i];
                  if (item == null)
                      continue;
-                 // Column is i % xrow and row is i / yrow, spaced 50 pixels each way.
-                 item.Draw(b, p+ new Vector2((i%xrow)*xP, (i/yrow)*yp), d);
+                 // Column is i % xrow and row is i / xrow, spaced 50 pixels each way.
+                 item.Draw(b, p+ new Vector2((i%xrow)*xP, (i/xrow)*yp), d);
              }
          }
 

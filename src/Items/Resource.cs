@@ -68,7 +68,7 @@ namespace SurvivalGame.Items
         public static Resource dirt = new PlaceableResource("dirt",15,Tile.DIRT,Tile.HOLE,Tile.WATER);
         public static Resource flour = new Resource("flour",16);
         public static Resource bread = new FoodResource("bread",17,15);
-        public static Resource water = new PlaceableResource("water",18,Tile.WATER,Tile.HOLE);
+        public static Resource water = new PlaceableResource("water",41,Tile.WATER,Tile.HOLE);
         public static Resource gravel = new PlaceableResource("gravel",18,Tile.GRAVEL,Tile.HOLE, Tile.DIRT, Tile.GRASS);
         public static Resource berrybush = new PlaceableResource("berry bush",19,Tile.BERRYSAP,Tile.GRASS,Tile.DIRT);
         /// <summary>

@@ -43,6 +43,7 @@ namespace SurvivalGame.SaveLoad
                 return null;
             }
 
+            using (container)
             using (Stream stream = container.OpenFile(_filePath, FileMode.Open))
             {
                 XmlSerializer serializer =
@@ -58,7 +59,6 @@ namespace SurvivalGame.SaveLoad
                 }
             }
 
-            container.Dispose();
             return saveData;
         }
 

@@ -40,6 +40,7 @@ class SoundManager
             e.Play();
             playing.Add(e);
         }
+        else e.Dispose();
     }
 
     public void PlaySounds()
