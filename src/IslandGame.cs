@@ -242,23 +242,22 @@ namespace SurvivalGame
         }
 
         /// <summary>
-        /// Places 20 or more linked portal pairs at the same coordinates on both levels, each where
-        /// the cave tile is not mountain and the surface is neither ocean nor water.
+        /// Places 20 linked portal pairs at the same coordinates on both levels, each where the cave
+        /// tile is not mountain and the surface is neither ocean, water nor a portal.
         /// </summary>
         public void PlacePortals()
         {
             int placed = 0;
-            // The count is only checked after each batch of 300 tries, so more than 20 may be
-            // placed and a spot can be picked twice; the loop never ends if no tile qualifies.
+            // The loop never ends if no tile qualifies.
             while (placed < 20)
             {
-                for (int i = 0; i < 300; i++)
+                for (int i = 0; i < 300 && placed < 20; i++)
                 {
                     int x = r.Next(w);
                     int y = r.Next(h);
                     int tileUp = levels[CAVE].GetTile(x, y).type;
                     int tileDown = levels[OVERWORLD].GetTile(x, y).type;
-                    if (tileUp != Tile.MOUNTAIN) if (tileDown != Tile.OCEAN && tileDown != Tile.WATER)
+                    if (tileUp != Tile.MOUNTAIN) if (tileDown != Tile.OCEAN && tileDown != Tile.WATER && tileDown != Tile.PORTALDOWN)
                         {
                             // Each tile is set to dirt before the portal is set on the same tile.
                             levels[OVERWORLD].SetTile(x, y, Tile.DIRT);

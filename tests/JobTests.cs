@@ -193,6 +193,10 @@ namespace SurvivalGame.Tests
             g.On().tilemap.Update(601);
             g.On().tilemap.Update(G.Dt);
             Assert.Equal(Tile.CARROT, g.On().GetTile(x, y + 1).type);
+            g.On().SetTile(x + 1, y + 1, Tile.CARROTSAP);
+            g.On().SetTile(x + 1, y + 1, Tile.CARROTSAP);
+            g.On().tilemap.Update(301);
+            Assert.Equal(Tile.CARROTSAP, g.On().GetTile(x + 1, y + 1).type);
 
             g.cycle.SetTimeNight();
             Hold(p, Item.GetItem(Resource.torch, 1));

@@ -25,6 +25,18 @@ namespace SurvivalGame.Tests
         }
 
         [Fact]
+        public void IslandTilesStayInBoundsAndEndOnAnyMap()
+        {
+            G.Start();
+            for (int n = 8; n <= 64; n += 8)
+            {
+                var gen = System.Threading.Tasks.Task.Run(() => NoiseMap.GetIslandTiles(n, n));
+                Assert.True(gen.Wait(10000), "no end on a map of " + n);
+                Assert.Equal(n * n, gen.Result.Length);
+            }
+        }
+
+        [Fact]
         public void RoamingAnimalsHeadUpAsWellAsDown()
         {
             var (g, p, x, y) = JobTests.Arena();

@@ -27,8 +27,8 @@ namespace SurvivalGame.TileEngine
         public world.Level level;
 
         /// <summary>
-        /// Cells whose tile ticks. A cell can be added more than once, and a cell drops out only
-        /// when the tile now at it no longer updates.
+        /// Cells whose tile ticks, each once. A cell drops out only when the tile now at it no
+        /// longer updates.
         /// </summary>
         List<TileUpdate> toTick;
 
@@ -170,7 +170,7 @@ namespace SurvivalGame.TileEngine
             Tile t = Tile.GetTile(tileID,x,y);
             if (x < 0 || x > w-1 || y < 0 || y > h-1) return;
             tilelayers[t.layer].SetTile(x, y, tileID);
-            if (t.updates)
+            if (t.updates && !toTick.Contains(new TileUpdate(x, y)))
             {
                 toTick.Add(new TileUpdate(x, y));
             }
@@ -185,7 +185,7 @@ namespace SurvivalGame.TileEngine
             Tile t = Tile.GetTile(tileID,x,y);
             if (x < 0 || x > w - 1 || y < 0 || y > h - 1) return;
             tilelayers[layer].SetTile(x, y, tileID);
-            if (t.updates)
+            if (t.updates && !toTick.Contains(new TileUpdate(x, y)))
             {
                 toTick.Add(new TileUpdate(x, y));
             }

@@ -140,8 +140,8 @@ namespace SurvivalGame.world
                     else ret[x, y] = (int)TileEngine.Tile.MOUNTAIN;
                 }
             }
-            // Patch placement only checks the start cell. The 5x5 block writes up to x+4 and y+4,
-            // which can throw near the right or bottom edge.
+            // Patch placement only checks the start cell; the part of the 5x5 block past the right
+            // or bottom edge is dropped.
             for (int i = 0; i < 100; i++)
             {
                 int x = r.Next(w);
@@ -154,7 +154,8 @@ namespace SurvivalGame.world
                         {
                             for (int y2 = 0; y2 < 5; y2++)
                             {
-                                ret[x + x2, y + y2] = (int)TileEngine.Tile.TESTPLANT;
+                                if (x + x2 < w && y + y2 < h)
+                                    ret[x + x2, y + y2] = (int)TileEngine.Tile.TESTPLANT;
                             }
                           
                         }
@@ -209,8 +210,7 @@ namespace SurvivalGame.world
                             // strip at the right and bottom untouched.
                             if (x + x2+xRand < w - 5 && y + y2+yRand < h - 5)
                             {
-                                // The ocean test reads the anchor cell, not the target cell.
-                                if (ret[x + x2+xRand, yRand+y+y2] != (int)TileEngine.Tile.WATER && ret[xRand+x + x2, yRand+y + y2] != (int)TileEngine.Tile.MOUNTAIN && ret[xRand+x + x2, yRand+y + y2] != (int)TileEngine.Tile.SAND && ret[x, y] != (int)TileEngine.Tile.OCEAN)
+                                if (ret[x + x2+xRand, yRand+y+y2] != (int)TileEngine.Tile.WATER && ret[xRand+x + x2, yRand+y + y2] != (int)TileEngine.Tile.MOUNTAIN && ret[xRand+x + x2, yRand+y + y2] != (int)TileEngine.Tile.SAND && ret[xRand+x + x2, yRand+y + y2] != (int)TileEngine.Tile.OCEAN)
                                 {
                                    
                                     ret[xRand+x + x2, yRand+y + y2] = (int)TileEngine.Tile.DIRT;
@@ -235,7 +235,7 @@ namespace SurvivalGame.world
                         {
                             if (x + x2 + xRand < w - 5 && y + y2 + yRand < h - 5)
                             {
-                                if (ret[x + x2 + xRand, yRand + y + y2] != (int)TileEngine.Tile.WATER && ret[xRand + x + x2, yRand + y + y2] != (int)TileEngine.Tile.MOUNTAIN && ret[xRand + x + x2, yRand + y + y2] != (int)TileEngine.Tile.SAND && ret[x, y] != (int)TileEngine.Tile.OCEAN)
+                                if (ret[x + x2 + xRand, yRand + y + y2] != (int)TileEngine.Tile.WATER && ret[xRand + x + x2, yRand + y + y2] != (int)TileEngine.Tile.MOUNTAIN && ret[xRand + x + x2, yRand + y + y2] != (int)TileEngine.Tile.SAND && ret[xRand + x + x2, yRand + y + y2] != (int)TileEngine.Tile.OCEAN)
                                 {
                                     ret[xRand + x + x2, yRand + y + y2] = (int)TileEngine.Tile.TESTPLANT;
                                 }
@@ -253,15 +253,18 @@ namespace SurvivalGame.world
                 {
                     for (int p = 0; p < 10; p++)
                     {
-                        // The offset is the difference of two draws, -4 to 4, and tends toward 0.
-                        // Grass within 4 cells of an edge can index out of range.
+                        // The offset is the difference of two draws, -4 to 4, and tends toward 0;
+                        // trees past an edge are dropped.
                         int rx = r.Next(5) - r.Next(5);
                         int ry = r.Next(5) - r.Next(5);
-                        ret[x + rx, y + ry] = (int)TileEngine.Tile.TREE;
+                        if (x + rx >= 0 && y + ry >= 0 && x + rx < w && y + ry < h)
+                            ret[x + rx, y + ry] = (int)TileEngine.Tile.TREE;
                     }
                 }
             }
-            // i-- retries until three sand anchors are found, so a map with no sand never ends.
+            // i-- retries until three sand anchors are found, giving up after w * h misses so a map
+            // with no sand still ends.
+            int misses = 0;
             for (int i = 0; i < 3; i++)
             {
                 int x = r.Next(w);
@@ -271,18 +274,19 @@ namespace SurvivalGame.world
                     for (int p = 0; p < 200; p++)
                     {
                         // Offsets run from -9 to 9, and each point writes a 2x2 block of MOUNTAIN
-                        // onto the beach with no bounds check.
+                        // onto the beach; cells past an edge are dropped.
                         int rx = r.Next(10) - r.Next(10);
                         int ry = r.Next(10) - r.Next(10);
                         for (int x2 = 0; x2 < 2; x2++)
                             for (int y2 = 0; y2 < 2; y2++)
                             {
-                                ret[x + rx + x2, y + ry + y2] = (int)TileEngine.Tile.MOUNTAIN;
+                                if (x + rx + x2 >= 0 && y + ry + y2 >= 0 && x + rx + x2 < w && y + ry + y2 < h)
+                                    ret[x + rx + x2, y + ry + y2] = (int)TileEngine.Tile.MOUNTAIN;
                             }
                         
                     }
                 }
-                else
+                else if (++misses < w * h)
                     i--;
             }
                 return ret;
