@@ -29,8 +29,7 @@ internal struct FishLootTable
 	private void Accumulate(int chance)
 	{
         // Stores running totals: chances 15, 15, 5 become 15, 30, 35.
-        int item = chance + ((dropChance.Count > 0) ? dropChance[dropChance.Count - 1] : 0);
-		dropChance.Add(item);
+        dropChance.Add(chance + ((dropChance.Count > 0) ? dropChance[dropChance.Count - 1] : 0));
 	}
 	public Resource GetRandomLoot()
 	{
@@ -38,10 +37,10 @@ internal struct FishLootTable
     }
 	public int GetRandomLootIndex()
 	{
-        int num = dropChance[dropChance.Count - 1];
+        int total = dropChance[dropChance.Count - 1];
 		// Rolls 0 up to the total minus one; the first running total above the roll picks the
 		// fish, so an empty table would throw here.
-		int roll = r.Next(num);
+		int roll = r.Next(total);
 		for (int i = 0; i < dropChance.Count; i++)
 		{
 			if (dropChance[i] > roll)

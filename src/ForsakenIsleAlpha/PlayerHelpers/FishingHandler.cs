@@ -32,17 +32,12 @@ public class FishingHandler
 	public FishingHandler(PlayerEntity player)
 	{
 		// Chances add up to 60, so snapper and soldierfish each come up 15 times in 60.
-		FishLootTable fishLootTable = new FishLootTable(Tile.WATER);
-		FishLootTable fishLootTable2 = fishLootTable.AddFish(Resource.snapper, 15);
-		FishLootTable fishLootTable3 = fishLootTable2.AddFish(Resource.soldierfish, 15);
-		FishLootTable fishLootTable4 = fishLootTable3.AddFish(Resource.surgeonfish, 5);
-		FishLootTable fishLootTable5 = fishLootTable4.AddFish(Resource.butterflyfish, 5);
-		FishLootTable fishLootTable6 = fishLootTable5.AddFish(Resource.angelfish, 5);
-		FishLootTable fishLootTable7 = fishLootTable6.AddFish(Resource.yellowtang, 5);
-		shallow = fishLootTable7.AddFish(Resource.doctorfish, 10);
+		shallow = new FishLootTable(Tile.WATER).AddFish(Resource.snapper, 15).AddFish(Resource.soldierfish, 15)
+			.AddFish(Resource.surgeonfish, 5).AddFish(Resource.butterflyfish, 5).AddFish(Resource.angelfish, 5)
+			.AddFish(Resource.yellowtang, 5).AddFish(Resource.doctorfish, 10);
 		isFishing = false;
 		fishHooked = false;
-		LegitFishTiles = new int[2] { Tile.WATER, Tile.OCEAN };
+		LegitFishTiles = new int[] { Tile.WATER, Tile.OCEAN };
 		rollTime = 1.5f;
 		liquidMax = 80;
 		liquidMin = 20;
@@ -68,10 +63,9 @@ public class FishingHandler
 	}
 	public bool CanFishIn(int tile)
 	{
-		int[] legitFishTiles = LegitFishTiles;
-		foreach (int num in legitFishTiles)
+		foreach (int fishTile in LegitFishTiles)
 		{
-			if (num == tile)
+			if (fishTile == tile)
 			{
 				return true;
 			}
@@ -132,10 +126,10 @@ public class FishingHandler
 	{
 		// Resetting only timer keeps minTimer past 3, so later rolls come every 1.5 seconds.
 		timer = 0f;
-		int num = r.Next(100);
+		int roll = r.Next(100);
 		// r.Next(100) gives 0 to 99, so a skill of 30 hooks on 30 of 100 rolls and a skill of 100
 		// or more always hooks.
-		if (GetFishingSkill() > num)
+		if (GetFishingSkill() > roll)
 		{
 			fishHooked = true;
 		}
@@ -146,10 +140,9 @@ public class FishingHandler
 	/// </summary>
 	public int GetFishingSkill()
 	{
-		int num = liquidSize - liquidMin;
-		int val = MathHelper.Clamp(num, 0, liquidMax - liquidMin);
-		int num2 = (int)((float)val / (float)(liquidMax - liquidMin) * (float)maxLiquidBonus);
-		return num2 + player.GetFishingSkill();
+		int size = MathHelper.Clamp(liquidSize - liquidMin, 0, liquidMax - liquidMin);
+		int liquidBonus = (int)((float)size / (liquidMax - liquidMin) * maxLiquidBonus);
+		return liquidBonus + player.GetFishingSkill();
 	}
 	public void Draw(SpriteBatch b)
 	{
@@ -160,7 +153,7 @@ public class FishingHandler
 		if (isFishing)
 		{
 			// Depth grows with the bobber's screen height, so lower bobbers draw over higher ones.
-			float layerDepth = player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)).Y / (float)Settings.ScreenHeight / 2f + 0.14f;
+			float layerDepth = player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)).Y / Settings.ScreenHeight / 2f + 0.14f;
 			b.Draw(Art.i.sprite16[35], player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)), null, Color.White, 0f, new Vector2(8f, 8f), Settings.scale, SpriteEffects.None, layerDepth);
 		}
 	}
