@@ -85,23 +85,23 @@ public class Player
 	public float GetHungerPercent()
 	{
 		// Hunger, thirst and heat all share stats.max; with hunger 50 and max 100 this gives 0.5.
-		return (float)stats.hunger / (float)stats.max;
+		return (float)stats.hunger / stats.max;
 	}
 	public float GetThirstPercent()
 	{
-		return (float)stats.thirst / (float)stats.max;
+		return (float)stats.thirst / stats.max;
 	}
 	public float GetLifePercent()
 	{
-		return (float)playerEntity.life / (float)playerEntity.GetMaxLife();
+		return (float)playerEntity.life / playerEntity.GetMaxLife();
 	}
 	public float GetHeatPercent()
 	{
-		return (float)stats.heat / (float)stats.max;
+		return (float)stats.heat / stats.max;
 	}
 	public void Save(SaveLoad.SaveData saveData)
 	{
-		PlayerSaveData playerData = new PlayerSaveData
+		saveData.playerData = new PlayerSaveData
 		{
 			pos = playerEntity.pos,
 			hunger = stats.hunger,
@@ -110,7 +110,6 @@ public class Player
 			heat = stats.heat,
 			levelOn = LevelLastOn
 		};
-        saveData.playerData = playerData;
 		saveData.playerInv = playerEntity.items.SaveInventory();
 		saveData.playerHotbarInv = playerEntity.hotbar.items.SaveInventory();
 		saveData.playerGear = playerEntity.gear.gear.SaveInventory();

@@ -36,7 +36,7 @@ namespace SurvivalGame
             }
             // Turns the attack from 90 degrees toward 0 as the percent climbs. Example: 25 percent
             // gives 90 - 22.5 = 67.5 degrees.
-            float disToRot = attackrot - attackrot*((float)p.GetAttackPercent() / 100f);
+            float disToRot = attackrot - attackrot*(p.GetAttackPercent() / 100f);
             // The sign is mirrored so the swing follows the way the player faces.
             return p.Xflip() ? disToRot : -disToRot;
         }

@@ -194,7 +194,7 @@ namespace SurvivalGame.Entities
         public float GetLifePercent()
         {
             // Divides by max life, so a max life of 0 gives NaN or infinity.
-            return (((float)life) / ((float)GetMaxLife()));
+            return (float)life / GetMaxLife();
         }
 
          public virtual float GetAtkSpeed()

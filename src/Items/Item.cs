@@ -89,7 +89,7 @@ namespace SurvivalGame.Items
                     n = 21 + ((i == 0) ? -10 : 0) + ((i == h - 1) ? 10 : 0) + ((j == 0) ? -1 : 0) + ((j == w - 1) ? 1 : 0);
                     // Cells are 8 pixels scaled by the integer part of Settings.scale, matching
                     // the sprite scale passed to Draw.
-                    pos = new Microsoft.Xna.Framework.Vector2((float)p.X + j * 8 * (int)Settings.scale, (float)p.Y + i * 8 * ((int)Settings.scale));
+                    pos = new Microsoft.Xna.Framework.Vector2(p.X + j * 8 * (int)Settings.scale, p.Y + i * 8 * (int)Settings.scale);
                     b.Draw(Art.i.sprites8[n], pos, null, Microsoft.Xna.Framework.Color.White * TOOLTIPALPHA, 0.0f, Microsoft.Xna.Framework.Vector2.Zero, (int)Settings.scale, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, d);
                 }
             }

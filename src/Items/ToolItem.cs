@@ -101,7 +101,7 @@ namespace SurvivalGame.Items
 
             b.Draw(Art.i.sqaure, new Rectangle(((int)p.X) - width / 2 - 3, (int)p.Y + 15 - 3, width + 6, 9), null, Color.DarkSlateGray, 0, Vector2.Zero, SpriteEffects.None, depth + 0.00001f);
             b.Draw(Art.i.sqaure, new Rectangle(((int)p.X) - width / 2, (int)p.Y+15, width, 3), null, Color.Black, 0, Vector2.Zero, SpriteEffects.None, depth + 0.00002f);
-            b.Draw(Art.i.sqaure, new Rectangle(((int)p.X) - width / 2, (int)p.Y + 15, (int)((width) * ((float)GetPercent() / 100)), 3), null, Color.SpringGreen, 0, Vector2.Zero, SpriteEffects.None, depth + 0.00003f);
+            b.Draw(Art.i.sqaure, new Rectangle(((int)p.X) - width / 2, (int)p.Y + 15, (int)(width * (GetPercent() / 100)), 3), null, Color.SpringGreen, 0, Vector2.Zero, SpriteEffects.None, depth + 0.00003f);
         }
 
         /// <summary>

@@ -29,6 +29,6 @@ internal class ScreenEffectFade : ScreenEffect
     {
         // Starts at 170/150, which is above 1, so the fade stays fully black for the first 20
         // frames.
-        return (float)(life + 20) / (float)maxLife;
+        return (float)(life + 20) / maxLife;
     }
 }

@@ -42,7 +42,7 @@ namespace SurvivalGame.world
             particles = new List<Particle>();
             mobMan = new MobManager(this);
             // The quadtree covers the whole map in pixels, with 16 pixels per tile at scale.
-            quadTree = new Entities.QuadTree.QuadTree(new Rectangle(0, 0, w * (int)(Settings.scale) * 16, h * (int)(Settings.scale) * 16));
+            quadTree = new Entities.QuadTree.QuadTree(new Rectangle(0, 0, w * (int)Settings.scale * TileEngine.Tile.tS, h * (int)Settings.scale * TileEngine.Tile.tS));
         }
 
         public void Add(Entity e)

@@ -26,7 +26,7 @@ namespace SurvivalGame.Entities.Particles
         public override void Update(float ms)
         {
             // Fades linearly from opaque to invisible over the particle's life.
-            alpha = (float)life / (float)maxLife;
+            alpha = (float)life / maxLife;
 
             base.Update(ms);
         }

@@ -45,7 +45,7 @@ namespace SurvivalGame.Entities.PlayerFolder
             if (i.IsPlaceable() & CursorTileInRange())
             {
                 b.Draw(Art.i.cursors[0],
-                    Camera.Vec2ToCam(new Vector2((float)(CursorXTile() * sz), (float)(CursorYTile()*sz))),
+                    Camera.Vec2ToCam(new Vector2(CursorXTile() * sz, CursorYTile() * sz)),
                     null, Color.White*0.7f, 0, Vector2.Zero, 3, SpriteEffects.None, 1);
                 b.Draw(Art.i.items[i.GetSprite()], Input.MousePos() + new Vector2(10, 10), null, Color.White, 0, Vector2.Zero, 3, SpriteEffects.None, 1f);
             }
