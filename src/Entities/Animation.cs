@@ -36,11 +36,11 @@ namespace SurvivalGame.Entities
     /// </summary>
     public class Animation
     {
-        public static AnimationData PLAYERIDLE = new AnimationData(Art.i.player, new int[2] { 0, 1 }, 3);
-        public static AnimationData PLAYERRUN = new AnimationData(Art.i.player, new int[4] { 0, 2, 0, 3 }, 8);
-        public static AnimationData PLAYERFISH = new AnimationData(Art.i.player, new int[1] { 10 }, 8);
+        public static AnimationData PLAYERIDLE = new AnimationData(Art.i.player, new int[] { 0, 1 }, 3);
+        public static AnimationData PLAYERRUN = new AnimationData(Art.i.player, new int[] { 0, 2, 0, 3 }, 8);
+        public static AnimationData PLAYERFISH = new AnimationData(Art.i.player, new int[] { 10 }, 8);
 
-        public static AnimationData FIRETEST = new AnimationData(Art.i.sprite16, new int[3] { 0, 1, 2 }, 8);
+        public static AnimationData FIRETEST = new AnimationData(Art.i.sprite16, new int[] { 0, 1, 2 }, 8);
 
         private AnimationData anim;
 

@@ -71,8 +71,8 @@ namespace SurvivalGame.Entities
 
             // Each kind has a block of 10 entity sprites: kind 3 uses frames 30 to 33.
             int spriteI = info.spriteIndex * 10;
-            idle = new Animation(Art.i.entities, new int[2] { spriteI , spriteI + 1 }, 4, true);
-            run = new Animation(Art.i.entities, new int[4] { spriteI, spriteI + 2, spriteI, spriteI + 3}, 8, true);
+            idle = new Animation(Art.i.entities, new int[] { spriteI , spriteI + 1 }, 4, true);
+            run = new Animation(Art.i.entities, new int[] { spriteI, spriteI + 2, spriteI, spriteI + 3}, 8, true);
 
             healthBar = new HealthBar(this);
 
