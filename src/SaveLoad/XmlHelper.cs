@@ -8,15 +8,9 @@ namespace SurvivalGame.SaveLoad
 {
     internal class XmlHelper
     {
-        private static readonly string _containerName;
+        private static readonly string _containerName = "ForsakenIsle";
 
-        private static readonly string _filePath;
-
-        static XmlHelper()
-        {
-            _containerName = "ForsakenIsle";
-            _filePath = "ForsakenIsleSave.dat";
-        }
+        private static readonly string _filePath = "ForsakenIsleSave.dat";
 
         /// <summary>
         /// T is not used; the result is always read as SaveData, and null is returned when no save
