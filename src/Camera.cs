@@ -22,20 +22,20 @@ namespace SurvivalGame
         private static float shakeTime = 0f;
         private static int shakeStrength = 5;
 
-        public static void Update(float ms)
+        public static void Update(float seconds)
         {
-            // Each frame closes ms * 3.5 of the remaining gap. At 16 ms that is about 5.6%, which
-            // eases the camera in. A large ms can make the step overshoot the target.
-            MoveBy((targetP - p) * ms * tweenSpeed);
+            // Each frame closes seconds * 3.5 of the remaining gap. At 16 ms that is about 5.6%,
+            // which eases the camera in. A long frame can make the step overshoot the target.
+            MoveBy((targetP - p) * seconds * tweenSpeed);
             // The shake jitter is added after the tween, so the next tween pulls the camera back
             // toward the target.
             if (shakeTime > 0f)
             {
-                DoShake(ms);
-                shakeTime -= ms;
+                DoShake(seconds);
+                shakeTime -= seconds;
             }
         }
-        private static void DoShake(float ms)
+        private static void DoShake(float seconds)
         {
             // With strength 5, r.Next gives 0 to 4 and 5/2 is 2, so each axis moves by -2 to +2
             // pixels per frame.

@@ -17,7 +17,7 @@ namespace SurvivalGame
 
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
         }
 

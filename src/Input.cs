@@ -41,7 +41,7 @@ namespace SurvivalGame
         /// The current state must be copied to previous before it is read again, or no click edge
         /// could be detected.
         /// </summary>
-        public static void Update(float ms)
+        public static void Update(float seconds)
         {
             mousePrev = mouseCur;
             keyPrev = keyCur;

@@ -135,34 +135,34 @@ namespace SurvivalGame
         }
 
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             DebugMode.i.Clear();
             DebugMode.i.AddLine(Settings._VERSION);
             if (activeMenu != null)
             {
-                activeMenu.Update(ms);
+                activeMenu.Update(seconds);
             }
 
-            cycle.Update(ms);
+            cycle.Update(seconds);
             // The level, player, buttons, effect and camera all update even while a menu is open.
-            on.Update(ms);
-            player.Update(ms);
+            on.Update(seconds);
+            player.Update(seconds);
 
-            settingsButton.Update(ms);
-            inventoryButton.Update(ms);
+            settingsButton.Update(seconds);
+            inventoryButton.Update(seconds);
 
             if (active != null)
             {
-                active.Update(ms);
+                active.Update(seconds);
                 // A finished effect is dropped; only one effect is active at a time.
                 if(active.remove) active = null;
             }
-            Camera.Update(ms);
+            Camera.Update(seconds);
 
             if (Settings._AUTOSAVE)
             {
-                autoSaveTimer += ms;
+                autoSaveTimer += seconds;
                 if (autoSaveTimer >= Settings._AUTOSAVETIME)
                 {
                     Save();

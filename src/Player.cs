@@ -30,10 +30,10 @@ public class Player
 		stats = new Statmanager(this);
 		needUi = new NeedsUI(this);
 	}
-	public void Update(float ms)
+	public void Update(float seconds)
 	{
 		HandleInput();
-		stats.Update(ms);
+		stats.Update(seconds);
 	}
 	public void Draw(SpriteBatch b)
 	{

@@ -37,7 +37,7 @@ namespace SurvivalGame
             thirstDecay = 7;
             hungerDecay = 9;
             // Heat uses a much shorter interval than thirst and hunger, so it changes far faster:
-            // with ms in seconds, 0.6 means one point every 0.6s in the dark.
+            // with time in seconds, 0.6 means one point every 0.6s in the dark.
             heatDecay = .6f;
 
             thirstTimer = hungerTimer = 0;
@@ -47,10 +47,10 @@ namespace SurvivalGame
             heat = hunger = thirst = max;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            thirstTimer += ms;
-            hungerTimer += ms;
+            thirstTimer += seconds;
+            hungerTimer += seconds;
             // Each timer resets to 0 rather than subtracting the interval, so any overshoot within
             // a frame is dropped.
             if (thirstTimer >= thirstDecay)
@@ -66,7 +66,7 @@ namespace SurvivalGame
             //health regen
             if (p.playerEntity.life < p.playerEntity.GetMaxLife())
             {
-                healthRegenTimer += ms;
+                healthRegenTimer += seconds;
                 if (healthRegenTimer >= healthRegenRate)
                 {
                     p.playerEntity.Heal(1);
@@ -75,11 +75,11 @@ namespace SurvivalGame
             }
             // Heat is updated before needs are checked, but heat is not one of the needs that
             // CheckNeeds hurts for.
-            CheckHeat(ms);
-            CheckNeeds(ms);
+            CheckHeat(seconds);
+            CheckNeeds(seconds);
         }
 
-        private void CheckHeat(float ms)
+        private void CheckHeat(float seconds)
         {
             // GetTileLight gives darkness, so temp is the tile's light: full darkness gives 0 and
             // drains heat, any light counts as warm.
@@ -89,7 +89,7 @@ namespace SurvivalGame
             // between them carries leftover time across.
             if (temp <= 0)
             {
-                heatTimer += ms;
+                heatTimer += seconds;
                 if (heatTimer >= heatDecay)
                 {
                     heatTimer = 0;
@@ -98,7 +98,7 @@ namespace SurvivalGame
             }
             else
             {
-                heatTimer += ms;
+                heatTimer += seconds;
                 if (heatTimer >= heatDecay/2f)
                 {
                     heatTimer = 0;
@@ -159,13 +159,13 @@ namespace SurvivalGame
         }
 
         //hurts the player for needs other than health, if needs are empty
-        private void CheckNeeds(float ms)
+        private void CheckNeeds(float seconds)
         {
             // Damage ticks only while thirst or hunger is empty; hurtTimer keeps its progress when
             // both are refilled, so the next empty spell can hurt sooner than needHurtTime.
             if (thirst <= 0 || hunger <= 0)
             {
-                hurtTimer += ms;
+                hurtTimer += seconds;
                 if (hurtTimer >= needHurtTime)
                 {
                     hurtTimer = 0;

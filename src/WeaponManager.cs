@@ -22,7 +22,7 @@ namespace SurvivalGame
 
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             Vector2 angle = p.PosToCam(p.pos) - Input.MousePos();
             rot = GetRotation();

@@ -80,9 +80,9 @@ namespace SurvivalGame.Entities
             Reset();
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            timer += ms;
+            timer += seconds;
 
             // At most one frame advances per update, and leftover time is dropped, so low frame
             // rates slow animations.

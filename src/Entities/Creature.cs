@@ -86,21 +86,21 @@ namespace SurvivalGame.Entities
             base.Init();
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            HandleState(ms);
+            HandleState(seconds);
             // Knockback is added after the AI sets acc, then decays by 5% each frame: 100 becomes
             // about 60 after 10 frames.
             vel += knockback;
 
-            base.Update(ms);
+            base.Update(seconds);
 
-            CheckIfDespawn(ms);
+            CheckIfDespawn(seconds);
 
             knockback *= 0.95f;
         }
 
-        private void CheckIfDespawn(float ms)
+        private void CheckIfDespawn(float seconds)
         {
             // Only aggressive creatures despawn when far away; animals stay put.
             if (DistanceToPlayer() > DISTANCETODESPAWN && behaviour == AGGRESIVE)
@@ -147,14 +147,14 @@ namespace SurvivalGame.Entities
             base.OnHit(damage, e);
         }
 
-        private void HandleState(float ms)
+        private void HandleState(float seconds)
         {
             switch(aiState)
             {
                 case state.roam: Roam();break;
-                case state.flee: Flee(ms); break;
-                case state.chase: ChaseTarget(ms); break;
-                case state.attack: AttackTarget(ms); break;
+                case state.flee: Flee(seconds); break;
+                case state.chase: ChaseTarget(seconds); break;
+                case state.attack: AttackTarget(seconds); break;
             }
         }
 
@@ -183,7 +183,7 @@ namespace SurvivalGame.Entities
             }
         }
 
-        private void Flee(float ms)
+        private void Flee(float seconds)
         {
             // Assumes a target was set by OnHit; a flee with no target would throw.
             Vector2 dir = pos - active.pos;
@@ -192,7 +192,7 @@ namespace SurvivalGame.Entities
             // Runs at twice normal speed for FLEETIME seconds.
             acc = dir * GetSpeed() * 2;
 
-            fleeTimer+=ms;
+            fleeTimer+=seconds;
 
             if(fleeTimer >= FLEETIME)
             {
@@ -201,7 +201,7 @@ namespace SurvivalGame.Entities
             }
         }
 
-        private void ChaseTarget(float ms)
+        private void ChaseTarget(float seconds)
         {
             if (active == null || !active.IsAlive())
             {
@@ -223,7 +223,7 @@ namespace SurvivalGame.Entities
 
             if (Vector2.Distance(active.pos, pos) > attackRange)
             {
-                chaseTimer += ms;
+                chaseTimer += seconds;
 
                 // Gives up after CHASETIME seconds out of range and forgets the target.
                 if(chaseTimer > CHASETIME)
@@ -235,7 +235,7 @@ namespace SurvivalGame.Entities
             }
         }
 
-        private void AttackTarget(float ms)
+        private void AttackTarget(float seconds)
         {
             acc = Vector2.Zero;
 
@@ -248,7 +248,7 @@ namespace SurvivalGame.Entities
 
             if (Vector2.Distance(active.pos, pos) < attackRange)
             {
-                TryAttack(ms);
+                TryAttack(seconds);
             }
             else
             {

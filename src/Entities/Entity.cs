@@ -81,18 +81,18 @@ namespace SurvivalGame.Entities
             this.currentAnim = anim;
         }
 
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
             if (currentAnim != null)
             {
-                currentAnim.Update(ms);
+                currentAnim.Update(seconds);
                 tex = currentAnim.GetTex();
             }
 
             // Velocity is rebuilt from acceleration every frame and then cleared, so acc acts as a
             // steady per-second velocity.
             vel += acc;
-            AttemptMove(vel * ms);
+            AttemptMove(vel * seconds);
             vel = Vector2.Zero;
             // Lower on screen means larger depth, so sprites lower down draw in front. Screen y 0
             // gives 0.15, and y equal to ScreenHeight gives 0.65.

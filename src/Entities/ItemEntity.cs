@@ -40,13 +40,13 @@ namespace SurvivalGame.Entities
             base.Init();
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            lifeTime += ms;
+            lifeTime += seconds;
             if (lifeTime >= maxLife) Remove();
             acc *= 0.95F;
 
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)
@@ -81,7 +81,7 @@ namespace SurvivalGame.Entities
                 Remove();
         }
 
-        private void Hover(float ms)
+        private void Hover(float seconds)
         {
             if (z < 0 || z > maxbounce)
                 dir *= -1;

@@ -33,18 +33,18 @@ namespace SurvivalGame.Entities
             base.Init();
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            HandleAnimation(ms);
-            DoAttackCooldown(ms);
+            HandleAnimation(seconds);
+            DoAttackCooldown(seconds);
 
             if (hitFlashTimer > 0)
-                hitFlashTimer -= ms;
+                hitFlashTimer -= seconds;
 
-            base.Update(ms);
+            base.Update(seconds);
         }
         
-        public virtual void HandleAnimation(float ms)
+        public virtual void HandleAnimation(float seconds)
         {
             if (active)
                 SetAnim((IsMoving() ? run : idle));
@@ -105,10 +105,10 @@ namespace SurvivalGame.Entities
             return dmg > 0 ? dmg : 1;
         }
 
-        private void DoAttackCooldown(float ms)
+        private void DoAttackCooldown(float seconds)
         {
             if(atkCooldownTimer >= 0)
-                atkCooldownTimer -= ms;
+                atkCooldownTimer -= seconds;
         }
 
         private bool AttackOffCooldown()
@@ -120,11 +120,11 @@ namespace SurvivalGame.Entities
         /// The attack winds up for GetAtkSpeed seconds once the cooldown ends; DoAttack then
         /// restarts both timers.
         /// </summary>
-        public virtual void TryAttack(float ms)
+        public virtual void TryAttack(float seconds)
         {
             if (AttackOffCooldown())
             {
-                atkTimer += ms;
+                atkTimer += seconds;
 
                 if (atkTimer >= GetAtkSpeed())
                     DoAttack();

@@ -38,13 +38,13 @@ namespace SurvivalGame.Entities
             active = true;
             maxLife = life;
         }
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
             // Life is counted in updates, not milliseconds. A particle with life 30 is removed on
             // the 32nd update, and it still moves on that update.
             if ((life--) < 0) Remove();
-            // The velocity is in pixels per update, and ms is ignored, so speed depends on the
-            // frame rate.
+            // The velocity is in pixels per update, and the elapsed time is ignored, so speed depends
+            // on the frame rate.
             pos += vel;
         }
         public virtual void Draw(SpriteBatch b)

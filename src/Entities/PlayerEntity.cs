@@ -70,22 +70,22 @@ namespace SurvivalGame.Entities
         {
             base.Init();
         }
-		public override void Update(float ms)
+		public override void Update(float seconds)
         {
             holding = hotbar.GetSelectedItem();
-            HandleInput(ms);
-			hotbar.Update(ms);
-			gear.Update(ms);
-            pickupNotifier.Update(ms);
-            fishHand.Update(ms);
-            weaponMan.Update(ms);
-            actionMan.Update(ms);
+            HandleInput(seconds);
+			hotbar.Update(seconds);
+			gear.Update(seconds);
+            pickupNotifier.Update(seconds);
+            fishHand.Update(seconds);
+            weaponMan.Update(seconds);
+            actionMan.Update(seconds);
 
             // Step sounds only advance while the player has velocity, so standing still pauses the
             // timer without resetting it.
             if (vel != Vector2.Zero)
             {
-                stepTimer += ms;
+                stepTimer += seconds;
                 if (stepTimer >= stepSoundTime)
                 {
                     stepTimer = 0f;
@@ -93,12 +93,12 @@ namespace SurvivalGame.Entities
                 }
             }
 
-			base.Update(ms);
+			base.Update(seconds);
             // Respawn counts up only while inactive; Spawn resets the timer, so each death waits
             // the full respawn time.
             if (!active) 
             {
-                respawnTimer += ms;
+                respawnTimer += seconds;
                 if (respawnTimer >= respawnTime)
                 {
                     Spawn();
@@ -109,10 +109,10 @@ namespace SurvivalGame.Entities
 
             Camera.TweenTo(pos);
 		}
-		public override void HandleAnimation(float ms) 	
+		public override void HandleAnimation(float seconds) 	
 		{
             if (IsFishing()) SetAnim(fishing);
-            else base.HandleAnimation(ms);
+            else base.HandleAnimation(seconds);
         }
         public void TryFish(int tileX, int tileY, int liquid)
 		{
@@ -203,7 +203,7 @@ namespace SurvivalGame.Entities
 		}		
 
 		///// input handling methods 
-		private void HandleInput(float ms)
+		private void HandleInput(float seconds)
 		{
             // Dead players take no input, which also stops movement, dropping and attacking while
             // waiting to respawn.
@@ -224,7 +224,7 @@ namespace SurvivalGame.Entities
 			if (Input.RMBclicked()) UseItem();
 			// Releasing the mouse resets the attack timer, so the charge restarts from zero on the
 			// next press.
-			if (Input.LMBdown()) TryAttack(ms);
+			if (Input.LMBdown()) TryAttack(seconds);
 			else this.atkTimer = 0;
         }
 

@@ -23,10 +23,10 @@ namespace SurvivalGame.GUI
         /// <summary>
         /// Input is read before the base update, so a slot change takes effect in the same frame.
         /// </summary>
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             HandleInput();
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

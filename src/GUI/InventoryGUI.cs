@@ -72,7 +72,7 @@ namespace SurvivalGame.GUI
             SetItems();
         }
 
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
             for (int i = 0; i < itemButtons.Count; i++)
             {

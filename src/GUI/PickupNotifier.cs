@@ -30,11 +30,11 @@ namespace SurvivalGame.GUI
             Sound.pop.Play();
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             // Time builds up only until it passes speed, so a long idle spell releases one
             // particle, not a burst.
-            if (timer <= speed) timer += ms;
+            if (timer <= speed) timer += seconds;
 
             if (toAdd.Count > 0)
             {

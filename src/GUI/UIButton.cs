@@ -24,7 +24,7 @@ namespace SurvivalGame.GUI
             this.pos = pos;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             if (action != null)
                 if (Input.LMBclicked() && MouseIsOver())

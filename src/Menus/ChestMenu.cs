@@ -27,11 +27,11 @@ namespace SurvivalGame.Menus
             chestInv = new InventoryGUI(600, 200, 4, chest);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            mainInv.Update(ms);
-            chestInv.Update(ms);
-            base.Update(ms);
+            mainInv.Update(seconds);
+            chestInv.Update(seconds);
+            base.Update(seconds);
         }
 
         public void TogglePick()

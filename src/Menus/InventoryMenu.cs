@@ -57,15 +57,15 @@ namespace SurvivalGame.Menus
             close = new ScreenButton(Art.i.sprite16[52], Art.i.sprite16[53], new Vector2(950, 180), p.l.CloseMenus);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            mainInv.Update(ms);
-            combineInv.Update(ms);
-            craftInv.Update(ms);
-            gear.Update(ms);
-            binInv.Update(ms);
-            close.Update(ms);
-            base.Update(ms);
+            mainInv.Update(seconds);
+            combineInv.Update(seconds);
+            craftInv.Update(seconds);
+            gear.Update(seconds);
+            binInv.Update(seconds);
+            close.Update(seconds);
+            base.Update(seconds);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace SurvivalGame.Menus
             o = p;
         }
 
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
 
         }

@@ -36,15 +36,15 @@ public class MainMenuScreen : Screen
         exit = new MenuButton(ExitGame, new Vector2(Settings.ScreenWidth/2, 510 + diff), "Exit", 4);
         base.Init(man);
     }
-    public override void Update(float ms)
+    public override void Update(float seconds)
     {
-        base.Update(ms);
-        play.Update(ms);
-        controls.Update(ms);
-        exit.Update(ms);
+        base.Update(seconds);
+        play.Update(seconds);
+        controls.Update(seconds);
+        exit.Update(seconds);
         // Continue is only updated and drawn when a save exists, so it cannot be clicked
         // otherwise.
-        if(hasSave) load.Update(ms);
+        if(hasSave) load.Update(seconds);
     }
     public override void Draw(SpriteBatch b)
     {

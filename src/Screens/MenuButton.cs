@@ -24,7 +24,7 @@ internal class MenuButton
 		this.sprite = sprite;
 	}
 
-	public void Update(float ms)
+	public void Update(float seconds)
 	{
 		// The non-short-circuit & still calls HighLighted even when there is no click.
 		if (Input.LMBclicked() & HighLighted())

@@ -16,9 +16,9 @@ class PopupScreen : Screen
     {
         base.Init(man);
     }
-    public override void Update(float ms)
+    public override void Update(float seconds)
     {
-        base.Update(ms);
+        base.Update(seconds);
     }
     public override void Draw(SpriteBatch b)
     {

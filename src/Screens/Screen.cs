@@ -20,7 +20,7 @@ public class Screen
     {
         this.screenMan = screenMan;
     }
-    public virtual void Update(float ms)
+    public virtual void Update(float seconds)
     {
         
     }

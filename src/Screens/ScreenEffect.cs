@@ -15,7 +15,7 @@ public class ScreenEffect
         
     }
 
-    public virtual void Update(float ms)
+    public virtual void Update(float seconds)
     {
         
     }

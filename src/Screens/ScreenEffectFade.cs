@@ -12,12 +12,12 @@ internal class ScreenEffectFade : ScreenEffect
         life = maxLife = 150;
     }
 
-    public override void Update(float ms)
+    public override void Update(float seconds)
     {
-        // Counts frames rather than ms: removed after about 151 updates, whatever the frame rate.
+        // Counts frames rather than seconds: removed after about 151 updates, whatever the frame rate.
         if (life-- <= 0)
             remove = true;
-        base.Update(ms);
+        base.Update(seconds);
     }
     public override void Draw(SpriteBatch b)
     {

@@ -21,14 +21,14 @@ public class ScreenManager
     }
     public void Update(GameTime gt)
     {
-        // Named ms but holds seconds; all Update calls get seconds.
-        float ms = (float)gt.ElapsedGameTime.TotalSeconds;
-        Input.Update(ms);
+        // All Update calls get the time since the last update in seconds.
+        float seconds = (float)gt.ElapsedGameTime.TotalSeconds;
+        Input.Update(seconds);
 
         if (active != null)
-            active.Update(ms);
+            active.Update(seconds);
 
-        SoundManager.i.Update(ms);
+        SoundManager.i.Update(seconds);
     }
     public void Draw(SpriteBatch b)
     {

@@ -20,7 +20,7 @@ class SoundManager
         
     }
 
-    public void Update(float ms)
+    public void Update(float seconds)
     {
         PlaySounds();
     }

@@ -32,7 +32,7 @@ namespace SurvivalGame.TileEngine
             h = 1;
             useable = true;
         }
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // About one update in three spawns a fire particle at the tile center.
             if (r.Next(3) == 0)
@@ -45,14 +45,14 @@ namespace SurvivalGame.TileEngine
             // down.
             if (burnTime > -1f)
             {
-                burnTime -= ms;
+                burnTime -= seconds;
                 if (burnTime <= 0f)
                     Remove(tm);
             }
-            fire.Update(ms);
+            fire.Update(seconds);
             // Light coordinates are doubled, so the lightmap works at twice the tile resolution.
             tm.level.lightmap.SetLightRadius(x*2, y*2, lightRadius + lightpulse);
-            base.Update(tm,ms);
+            base.Update(tm,seconds);
         }
         public override void Draw(SpriteBatch b, TileLayer tm)
         {

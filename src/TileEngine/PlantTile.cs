@@ -24,13 +24,13 @@ namespace SurvivalGame.TileEngine
             this.growTime = growTime;
         }
          
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // lifeTime is only ever increased, and Grow runs on the first update that crosses
             // growTime.
-            if ((lifeTime += ms) > growTime)
+            if ((lifeTime += seconds) > growTime)
                 Grow(tm);
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
         private void Grow(TileMap tm)
         {

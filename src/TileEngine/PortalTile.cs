@@ -27,11 +27,11 @@ namespace SurvivalGame.TileEngine
             sprite = 336 + (linksTo == IslandGame.OVERWORLD ? 2 : 0);
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             if (link == IslandGame.OVERWORLD)
                 tm.level.lightmap.SetLightRadius(x * 2, y * 2, 7);
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
         public override void Draw(SpriteBatch b, TileLayer tm)

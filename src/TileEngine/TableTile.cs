@@ -32,9 +32,9 @@ namespace SurvivalGame.TileEngine
             this.recipes.AddRange(recipes);
             return this;
         }
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
         public override void Draw(SpriteBatch b, TileLayer tm)
         {

@@ -129,7 +129,7 @@ namespace SurvivalGame.TileEngine
             return drop.ItemDamage(i);
         }
 
-        public virtual void Update(TileMap tm, float ms)
+        public virtual void Update(TileMap tm, float seconds)
         {
 
         }

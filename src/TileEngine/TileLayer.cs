@@ -32,7 +32,7 @@ namespace SurvivalGame.TileEngine
 
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
 
         }

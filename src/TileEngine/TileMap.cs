@@ -55,14 +55,14 @@ namespace SurvivalGame.TileEngine
         /// The list is walked by index because a tile's own Update may set tiles and so append to
         /// toTick while the loop runs.
         /// </summary>
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             for (int i = 0; i < toTick.Count;i++ )
             {
                 TileUpdate t = toTick[i];
                 if (GetTile(t.x, t.y).updates)
                 {
-                    GetTile(t.x, t.y).Update(this,ms);
+                    GetTile(t.x, t.y).Update(this,seconds);
                 }
                 else
                 {
@@ -74,7 +74,7 @@ namespace SurvivalGame.TileEngine
 
             foreach (TileLayer t in tilelayers)
             {
-                t.Update(ms);
+                t.Update(seconds);
             }
 
         }

@@ -28,7 +28,7 @@ namespace SurvivalGame.TileEngine
             h = 1;
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
 
             // About one frame in three spawns a fire particle; about one in seven re-rolls the
@@ -40,13 +40,13 @@ namespace SurvivalGame.TileEngine
             // Only burn times above -1 count down, so -1 as used by GetTile never expires.
             if (burnTime > -1)
             {
-                burnTime -= ms;
+                burnTime -= seconds;
                 if (burnTime <= 0)
                     Remove(tm);
             }
             // Light map coordinates are doubled, so the light map is twice the tile resolution.
             tm.level.lightmap.SetLightRadius(x * 2, y * 2, lightRadius + lightpulse);
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
         public override void Draw(SpriteBatch b, TileLayer tm)

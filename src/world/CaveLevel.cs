@@ -30,9 +30,9 @@ namespace SurvivalGame.world
             #endregion
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

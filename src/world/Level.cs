@@ -89,12 +89,12 @@ namespace SurvivalGame.world
         /// <summary>
         /// The quadtree is rebuilt from all entities each frame before they move.
         /// </summary>
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
             quadTree.Clear();
             quadTree.InsertList(entities);
-            lightmap.Update(ms, GetGlobalLight());
-            tilemap.Update(ms);
+            lightmap.Update(seconds, GetGlobalLight());
+            tilemap.Update(seconds);
 
             for (int i = 0; i < entities.Count; i++)
             {
@@ -106,7 +106,7 @@ namespace SurvivalGame.world
                 }
                 else
                 {
-                    e.Update(ms);
+                    e.Update(seconds);
                     // Collisions are checked after this entity moves but against neighbours that
                     // may not have moved yet this frame.
                     e.CheckCollisions(quadTree.Retrieve(e.Bounds()));
@@ -120,15 +120,15 @@ namespace SurvivalGame.world
                 {
                     particles.RemoveAt(i--);
                 }
-                else p.Update(ms);
+                else p.Update(seconds);
             }
 
-            mobMan.Update(ms);
+            mobMan.Update(seconds);
 
             DebugMode.i.AddLine("Debug");
             DebugMode.i.AddLine("FPS :" + fps.fps);
 
-            fps.Update(ms);
+            fps.Update(seconds);
         }
 
         public virtual void Draw(SpriteBatch b)

@@ -33,9 +33,9 @@ namespace SurvivalGame.world
         {
             this.l = l;
         }
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            TickCycles(ms);
+            TickCycles(seconds);
         }
         /// <summary>
         /// Tries 50 placements; a returned Point.Zero is taken to mean no grass tile was found and
@@ -56,10 +56,10 @@ namespace SurvivalGame.world
         /// Each timer only resets inside its spawn attempt, so while the cap is reached the timer
         /// keeps growing and a spawn is tried on the first tick after the count drops.
         /// </summary>
-        public void TickCycles(float ms)
+        public void TickCycles(float seconds)
         {
-            hostileTimer += ms;
-            passiveTimer += ms;
+            hostileTimer += seconds;
+            passiveTimer += seconds;
             if (hostileTimer >= HOSTILESPAWNCYCLE)
                 if (HostileCount() < maxHostiles)
                     AttemptHostileSpawn();

@@ -35,9 +35,9 @@ namespace SurvivalGame.world
         {
             fullcycle = dawn + day + dusk + night;
         }
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            time += ms;
+            time += seconds;
             // Wrapping resets to 0 instead of subtracting fullcycle, so any overshoot is dropped.
             if (time > fullcycle)
                 time = 0;

@@ -38,9 +38,9 @@ namespace SurvivalGame.world
 
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

@@ -14,9 +14,9 @@ namespace SurvivalGame.Entities.Particles
         {
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
     }
 }

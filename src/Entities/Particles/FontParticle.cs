@@ -20,10 +20,10 @@ namespace SurvivalGame.Entities.Particles
             this.text = text;
             this.col = col;
         }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             vel.Y += 0.05f;
-            base.Update(ms);
+            base.Update(seconds);
         }
         public override void Draw(SpriteBatch b)
         {

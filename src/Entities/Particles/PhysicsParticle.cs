@@ -15,12 +15,12 @@ namespace SurvivalGame.Entities.Particles
             int deg = r.Next(angleStart, angleEnd);
             vel = Entity.AngleToVector(MathHelper.ToRadians(deg)) * (r.Next(30) / 10f);
         }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             // Horizontal drag and a downward pull run each update before the base movement.
             vel.X *= 0.98f;
             vel.Y += 0.1f;
-            base.Update(ms);
+            base.Update(seconds);
         }
     }
 }

@@ -23,12 +23,12 @@ namespace SurvivalGame.Entities.Particles
             base.Init();
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             // Fades linearly from opaque to invisible over the particle's life.
             alpha = (float)life / maxLife;
 
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

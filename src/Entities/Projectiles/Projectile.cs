@@ -41,7 +41,7 @@ namespace SurvivalGame.Entities.Projectiles
             maxLife = life;
             damage = type.damage;
             pens = type.pens;
-            // The velocity is applied through acc, so Entity.Update moves the projectile speed*ms
+            // The velocity is applied through acc, so Entity.Update moves the projectile speed*seconds
             // every frame.
             acc = dir * speed;
 
@@ -64,11 +64,11 @@ namespace SurvivalGame.Entities.Projectiles
             this.knockback = knockback;
             return this;
         }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             // Life counts updates: a life of 5 is removed on the 6th update.
             if ((--life) < 0) Remove();
-            base.Update(ms);
+            base.Update(seconds);
         }
         public override void Touch(Entity e)
         {

@@ -30,7 +30,7 @@ namespace ForsakenIsleAlpha.Menus
             current = normal;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             current = MouseOver() ? high : normal;
             // Non-short-circuit & still calls LMBclicked when the mouse is elsewhere; the action

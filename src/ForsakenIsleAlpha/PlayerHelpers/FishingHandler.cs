@@ -103,12 +103,12 @@ public class FishingHandler
 			EndFish();
 		}
 	}
-	public void Update(float ms)
+	public void Update(float seconds)
 	{
 		if (isFishing)
 		{
-			minTimer += ms;
-			timer += ms;
+			minTimer += seconds;
+			timer += seconds;
 			// Both timers must pass: no catch roll for the first 3 seconds, then one roll every
 			// rollTime (1.5) seconds.
 			if (timer > rollTime && minTimer > 3f)

@@ -13,10 +13,10 @@ class ControlScreen : PopupScreen
 	{
 		back = new MenuButton(Close, new Vector2(200, Settings.ScreenHeight - 100), "Back", 0);
     }
-	public override void Update(float ms)
+	public override void Update(float seconds)
 	{
-		back.Update(ms);
-		base.Update(ms);
+		back.Update(seconds);
+		base.Update(seconds);
 	}
 	public override void Draw(SpriteBatch b)
 	{

@@ -23,7 +23,7 @@ internal class PauseScreen : PopupScreen
 		savequit = new MenuButton(SetMainAndSave, new Vector2(Settings.ScreenWidth/2, 450), "main menu", 0);
 		controls = new MenuButton(SetControlScreen, new Vector2(Settings.ScreenWidth/2, 550), "controls", 0);
     }
-	public override void Update(float ms)
+	public override void Update(float seconds)
 	{
 
 		// Escape closes the pause screen, the same key that opened it.
@@ -31,11 +31,11 @@ internal class PauseScreen : PopupScreen
 		{
 			Close();
 		}
-		resume.Update(ms);
-		save.Update(ms);
-		savequit.Update(ms);
-		controls.Update(ms);
-		base.Update(ms);
+		resume.Update(seconds);
+		save.Update(seconds);
+		savequit.Update(seconds);
+		controls.Update(seconds);
+		base.Update(seconds);
 	}
 	public override void Draw(SpriteBatch b)
 	{
