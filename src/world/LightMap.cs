@@ -78,15 +78,15 @@ namespace SurvivalGame.world
                     int disty = y - yy;
 
                     // The distance is truncated, so the falloff comes in whole-cell steps.
-                    int test2 = (int)Math.Sqrt(distx * distx + disty * disty);
+                    int dist = (int)Math.Sqrt(distx * distx + disty * disty);
 
-                    if (test2 > rad) continue;
+                    if (dist > rad) continue;
 
-                    float levelLevel = (float)(rad - test2) / rad;
+                    float brightness = (float)(rad - dist) / rad;
 
                     // Brightness is doubled before clamping, so cells within half the radius reach
                     // full light. Example: rad 4 at distance 1 gives 0.75 * 2 = 1.5, clamped to 1.
-                    AddLight(levelLevel*2f, xx, yy);
+                    AddLight(brightness*2f, xx, yy);
                 }
             }
         }
